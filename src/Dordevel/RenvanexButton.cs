@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace Dordevel
+{
+	public class RenvanexButton
+	{
+		public string Text;
+		public Texture2D Texture;
+	}
+}

@@ -1,0 +1,4 @@
+public interface LocalUI
+{
+    void switchLanguage(bool english);
+}
