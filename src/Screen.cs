@@ -9,6 +9,7 @@ public class Screen : MonoBehaviour
 
 	public virtual void Show ()
 	{
+		gameObject.SetActive (true);
 		if (ScreenController.Instance.currentScreen == this) {
 			return;
 		}

@@ -97,6 +97,7 @@ public class SettingsScreen:Screen
         if (_muteSound)
         {
             SoundButton.sprite = SoundSprite[0];
+            SoundPlayer.Instance.mute();
         }
         else
         {
@@ -105,6 +106,7 @@ public class SettingsScreen:Screen
         if(_muteMusic)
         {
             MusicButton.sprite = MusicSprite[0];
+            MusicPlayer.Instance.mute();
         }
         else
         {

@@ -11,7 +11,8 @@ public class Topbar : MonoBehaviour
 	public void Start ()
 	{
 		// Stored coins and diamonds replace the GameValues defaults only when the "Initialized"
-		// key exists. Otherwise the current defaults are written out as the starting save.
+		// key exists. Otherwise the current defaults are written out as the starting save, and
+		// the key marks it as written.
 		if (PlayerPrefs.HasKey ("Initialized")) {
 			int moneys = PlayerPrefs.GetInt ("Money");
 			int diamonds = PlayerPrefs.GetInt ("Diamonds");
@@ -20,6 +21,7 @@ public class Topbar : MonoBehaviour
 		} else {
 			PlayerPrefs.SetInt ("Money", GameValues.Money);
 			PlayerPrefs.SetInt ("Diamonds", GameValues.Diamonds);
+			PlayerPrefs.SetInt ("Initialized", 1);
 		}
 	}
 
