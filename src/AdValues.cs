@@ -37,6 +37,8 @@ public class AdValues : MonoBehaviour
 	}
 	static void Interstitial_OnAdClosed (object sender, EventArgs e)
 	{
+		interstitial.OnAdClosed -= Interstitial_OnAdClosed;
+		interstitial.Destroy ();
 		LoadInterstitial ();
 	}
 

@@ -64,5 +64,10 @@ namespace GoogleMobileAds.Api
 				OnAdClosed(this, EventArgs.Empty);
 			}
 		}
+
+		public void Destroy()
+		{
+			Console.WriteLine("AdMob interstitial destroyed " + adUnitId);
+		}
 	}
 }

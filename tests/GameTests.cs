@@ -61,7 +61,8 @@ public class GameTests
 		string[] lines = output.Split('\n');
 		int shown = Array.FindIndex(lines, line => line.StartsWith("AdMob interstitial shows"));
 		Assert.Equal(1, lines.Count(line => line.StartsWith("AdMob interstitial shows")));
-		Assert.StartsWith("AdMob interstitial loads " + AdValues.adInterId, lines[shown + 1]);
+		Assert.StartsWith("AdMob interstitial destroyed " + AdValues.adInterId, lines[shown + 1]);
+		Assert.StartsWith("AdMob interstitial loads " + AdValues.adInterId, lines[shown + 2]);
 	}
 
 	[Fact]
